@@ -1,0 +1,4 @@
+public enum BANNER_TYPE
+{
+    BOTTOM_BANNER
+}

@@ -1,0 +1,12 @@
+public enum GAME_STATE
+{
+    MAIN_MENU,
+    START,
+    GAME,
+    SHOP,
+    AWARDS,
+    END,
+    RESULTS,
+    IDLE,
+    SHIFT
+}

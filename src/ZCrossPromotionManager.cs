@@ -1,0 +1,4 @@
+public class ZCrossPromotionManager : ZSingleton<ZCrossPromotionManager>
+{
+    public bool isAdShowing;
+}
