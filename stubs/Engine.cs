@@ -46,7 +46,7 @@ namespace UnityEngine
             Time.Advance();
             foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
             {
-                if (behaviour.m_destroyed || !behaviour.enabled || !behaviour.gameObject.activeInHierarchy)
+                if (!behaviour.enabled || !behaviour.gameObject.activeInHierarchy)
                 {
                     continue;
                 }
