@@ -1,5 +1,6 @@
 // The host's part: builds the scene, starts it, and plays it from typed commands, one a line, read
-// from standard input until its end or until the game quits. See README.md for the commands.
+// from standard input until the game quits, or until the input ends, which closes the app. See README.md
+// for the commands.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -19,6 +20,10 @@ public static class Program
         while (!Engine.isQuitting && (line = Console.ReadLine()) != null)
         {
             Execute(line);
+        }
+        if (!Engine.isQuitting)
+        {
+            Application.Quit();
         }
     }
 

@@ -287,9 +287,11 @@ namespace UnityEngine
             }
         }
 
+        // As Unity's player does on quit, PlayerPrefs are written.
         public static void Quit()
         {
             Engine.isQuitting = true;
+            PlayerPrefs.Save();
         }
 
         // There is no browser here: the address is printed.

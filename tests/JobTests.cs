@@ -209,12 +209,13 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void EscapeQuitsAndAClearsTheSavedData()
+    public void EscapeQuitsAndSavesAndAClearsTheSavedData()
     {
         Run("key A");
         Assert.False(PlayerPrefs.HasKey("Mode"));
-        Run("key Escape");
+        Run("press StartGame", "press ChangeMode", "key Escape");
         Assert.True(Engine.isQuitting);
+        Assert.Contains("Mode=1", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt")));
     }
 
     [Fact]
