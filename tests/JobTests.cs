@@ -168,11 +168,13 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void SharePhotoWritesTheScreenshot()
+    public void SharePhotoWritesTheScreenshotAndSharesIt()
     {
         Run("press SharePhoto", "wait 1");
-        byte[] png = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, scene.ScreenshotName));
+        string path = Path.Combine(Application.persistentDataPath, scene.ScreenshotName);
+        byte[] png = File.ReadAllBytes(path);
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
+        Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("[share] #fidgetspinner: ") && line.Contains(" image/png, stream file://" + path + ","));
     }
 
     [Fact]
