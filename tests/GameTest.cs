@@ -28,10 +28,10 @@ public abstract class GameTest : IDisposable
         Directory.Delete(m_folder, true);
     }
 
-    // The app closed and opened again: only what was saved stays.
+    // The app closed, as the example closes it, and opened again: only what was saved stays.
     protected void Restart()
     {
-        PlayerPrefs.Save();
+        Application.Quit();
         Engine.Reset();
         scene = Scene.Build();
         Engine.Start();
