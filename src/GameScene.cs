@@ -1973,6 +1973,7 @@ public class GameScene : MonoBehaviour
     {
         m_screenshotText = text;
         m_screenshotPath = Application.persistentDataPath + "/" + ScreenshotName;
+        System.IO.File.Delete(m_screenshotPath);
         Application.CaptureScreenshot(ScreenshotName);
    
         StartCoroutine("ScreenshotWriteCheck");

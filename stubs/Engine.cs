@@ -66,6 +66,7 @@ namespace UnityEngine
             }
             LeanTween.Tick(Time.deltaTime);
             Physics.Step(Time.deltaTime);
+            Application.EndFrame();
             Input.EndFrame();
         }
 
@@ -83,6 +84,7 @@ namespace UnityEngine
             s_frame = 0;
             Time.Reset();
             Input.Reset();
+            Application.s_screenshotName = null;
             Physics.gravity = new Vector3(0f, -9.81f, 0f);
             PlayerPrefs.s_values = null;
             LeanTween.s_tweens.Clear();
@@ -271,6 +273,7 @@ namespace UnityEngine
         const string BLANK_PNG = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=";
 
         public static int targetFrameRate;
+        internal static string s_screenshotName;
 
         // PERSISTENT_DATA_PATH when it is set (the tests set it), else a folder in the user's data folder.
         public static string persistentDataPath
@@ -300,9 +303,19 @@ namespace UnityEngine
             Console.WriteLine("[browser] open " + p_url);
         }
 
+        // As in Unity, the screenshot is taken and written at the end of the frame.
         public static void CaptureScreenshot(string p_fileName)
         {
-            File.WriteAllBytes(Path.Combine(persistentDataPath, p_fileName), Convert.FromBase64String(BLANK_PNG));
+            s_screenshotName = p_fileName;
+        }
+
+        internal static void EndFrame()
+        {
+            if (s_screenshotName != null)
+            {
+                File.WriteAllBytes(Path.Combine(persistentDataPath, s_screenshotName), Convert.FromBase64String(BLANK_PNG));
+                s_screenshotName = null;
+            }
         }
     }
 

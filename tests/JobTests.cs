@@ -174,7 +174,13 @@ public class JobTests : GameTest
         string path = Path.Combine(Application.persistentDataPath, scene.ScreenshotName);
         byte[] png = File.ReadAllBytes(path);
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
-        Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("[share] #fidgetspinner: ") && line.Contains(" image/png, stream file://" + path + ","));
+        System.Func<int> shares = () => output.ToString().Split('\n').Count(line => line.StartsWith("[share] #fidgetspinner: ") && line.Contains(" image/png, stream file://" + path + ","));
+        Assert.Equal(1, shares());
+        // A second share waits for its own screenshot; the first one's file is not shared again.
+        Run("press SharePhoto");
+        Assert.Equal(1, shares());
+        Run("wait 1");
+        Assert.Equal(2, shares());
     }
 
     [Fact]
