@@ -410,10 +410,12 @@ public class GameScene : MonoBehaviour
             }
         }
 
+#if UNITY_EDITOR
         if( Input.GetKeyDown(KeyCode.A) )
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
 
         if( ZGameMgr.instance.isPause) {
             return;

@@ -217,11 +217,9 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void EscapeQuitsAndSavesAndAClearsTheSavedData()
+    public void EscapeQuitsAndSavesAndAKeepsTheSavedData()
     {
-        Run("key A");
-        Assert.False(PlayerPrefs.HasKey("Mode"));
-        Run("press StartGame", "press ChangeMode", "key Escape");
+        Run("press StartGame", "press ChangeMode", "key A", "key Escape");
         Assert.True(Engine.isQuitting);
         Assert.Contains("Mode=1", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt")));
     }
