@@ -472,7 +472,7 @@ public class GameScene : MonoBehaviour
 
     public void ShowSuccessText()
     {
-        float randomWord = (float)Random.Range(0, 3);
+        float randomWord = (float)Random.Range(0, 5);
         string wordToShow = string.Empty;
         if (randomWord == 0.0f)
         {
@@ -503,7 +503,7 @@ public class GameScene : MonoBehaviour
 
     public void ShowFailText()
     {
-        float randomWord = (float)Random.Range(0, 3);
+        float randomWord = (float)Random.Range(0, 5);
         string wordToShow = string.Empty;
         if (randomWord == 0.0f)
         {
@@ -791,6 +791,10 @@ public class GameScene : MonoBehaviour
             if (m_isInTransition)
             {
                 m_isInTransition = false;
+                if (m_fidgetSpinner == null)
+                {
+                    return;
+                }
                 m_fidgetSpinner.GetComponent<Rigidbody>().useGravity = false;
                 m_fidgetSpinner.GetComponent<Rigidbody>().velocity = Vector3.zero;
                 m_fidgetSpinner = null;
@@ -1867,7 +1871,7 @@ public class GameScene : MonoBehaviour
                 randomValue = Random.Range(5.0f, 7.0f);
             }
             //Rubber Banding
-            randomValue = randomValue - (2.0f * ((m_currentLevel - m_currentScore) / m_currentLevel));
+            randomValue = randomValue - (2.0f * ((float)(m_currentLevel - m_currentScore) / m_currentLevel));
             yield return new WaitForSeconds(randomValue);
             SpawnEnemy();
             Debug.Log("while test working");
