@@ -850,9 +850,6 @@ public class GameScene : MonoBehaviour
             if (m_isSwipe)
             {
                 ZSingleton<ZAudioMgr>.Instance.PlaySFX(m_audioSwoosh);
-                float sqaredMag = m_mouseDelta.sqrMagnitude;
-                float magitude = m_mouseDelta.magnitude;
-                int curBest = PlayerPrefs.GetInt("BestScore");
 
                 if (m_touchReleased.x > m_lateInitialTouch.x + m_minCenterSwipe)
                 {
@@ -1064,7 +1061,6 @@ public class GameScene : MonoBehaviour
 
                 m_isAnimateRankbar = true;
                 m_isHighScore = true;
-                int num = m_listOfLevelNeeded.Count;
 
                 //player will view new bar requirement here
 
@@ -2229,15 +2225,6 @@ public class GameScene : MonoBehaviour
         {
             return;
         }
-        float tempScaleTuna = 1.2f;
-        float tempScaleTunaEnd = 1.0f;
-        float tempScaleTunaEnd2 = 1.0f;
-        float tempScaleTunaEnd3 = 1.0f;
-        float tempScaleTunaEnd4 = 1.0f;
-        float tempScaleTunaEnd5 = 1.0f;
-        float tempScaleTunaEnd6 = 1.0f;
-        float tempScaleTunaEnd7 = 0.0f;
-
         GameObject newObject;
         Vector3 newPos = m_rootSpawnLocation.transform.position + new Vector3(Random.Range(-6.0f, 3.0f), 0.0f, 0.0f);
 
@@ -2368,7 +2355,6 @@ public class GameScene : MonoBehaviour
 
             }
            
-            tempScaleTuna = 1.7f - Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, Random.Range(0, 270));
             if (Random.Range(0, 100) > 50)
             {
@@ -2396,7 +2382,6 @@ public class GameScene : MonoBehaviour
                 newObject.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-175f, -350f), 400f));
             }
             newObject.GetComponent<Rigidbody2D>().gravityScale = 2.0f;
-            tempScaleTuna = 1.4f - Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, Random.Range(0, 270));
             if (Random.Range(0, 100) > 50)
             {
@@ -2424,7 +2409,6 @@ public class GameScene : MonoBehaviour
             }
             newObject.GetComponent<Rigidbody2D>().gravityScale = 2.0f;
 
-            tempScaleTuna = 1.4f - Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, Random.Range(0, 270));
             if (Random.Range(0, 100) > 50)
             {
@@ -2466,7 +2450,6 @@ public class GameScene : MonoBehaviour
         }
         else if (m_currentScore > randScore2)
         {
-            tempScaleTuna -= Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, Random.Range(0, 270));
             if (Random.Range(0, 100) > 50)
             {
@@ -2480,7 +2463,6 @@ public class GameScene : MonoBehaviour
         }
         else if (m_currentScore > randScore1)
         {
-            tempScaleTuna -= Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.GetComponent<Rigidbody2D>().gravityScale = Random.Range(0.8f, 2.2f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, -45f + Random.Range(-60f, 60f));
             if (Random.Range(0, 100) > 50)
@@ -2496,7 +2478,6 @@ public class GameScene : MonoBehaviour
         {
 
 
-            tempScaleTuna -= Mathf.Min(0.5f, m_currentFishBall * 2.0f);
             newObject.transform.localEulerAngles = new Vector3(0.0f, 0.0f, -45f);
             newObject.GetComponent<Rigidbody2D>().gravityScale = Random.Range(0.8f, 2.0f);
 
