@@ -472,7 +472,7 @@ public class GameScene : MonoBehaviour
 
     public void ShowSuccessText()
     {
-        float randomWord = (float)Random.Range(0, 5);
+        float randomWord = Random.Range(0, 5);
         string wordToShow = string.Empty;
         if (randomWord == 0.0f)
         {
@@ -497,13 +497,13 @@ public class GameScene : MonoBehaviour
 
         
         m_textQuote.gameObject.SetActive(true);
-        m_textQuote.text = string.Empty + wordToShow;
+        m_textQuote.text = wordToShow;
         LeanTween.scale(m_textQuote.gameObject, new Vector3(1.2f, 1.2f, 1.2f), 0.1f).setEase(LeanTweenType.easeInOutCubic).setLoopCount(2).setLoopPingPong();
     }
 
     public void ShowFailText()
     {
-        float randomWord = (float)Random.Range(0, 5);
+        float randomWord = Random.Range(0, 5);
         string wordToShow = string.Empty;
         if (randomWord == 0.0f)
         {
@@ -527,7 +527,7 @@ public class GameScene : MonoBehaviour
         }
         m_textScore.color = m_darkColor;
         m_textQuote.gameObject.SetActive(true);
-        m_textQuote.text = string.Empty + wordToShow;
+        m_textQuote.text = wordToShow;
         LeanTween.scale(m_textQuote.gameObject, new Vector3(1.2f, 1.2f, 1.2f), 0.1f).setEase(LeanTweenType.easeInOutCubic).setLoopCount(2).setLoopPingPong();
     }
 
@@ -976,7 +976,7 @@ public class GameScene : MonoBehaviour
         }
 
         m_imgTrophy.color = m_listOfTrophyColor[m_randkIndex];
-        m_textRankTitle.text = string.Empty + m_listOfRankTitle[m_randkIndex];
+        m_textRankTitle.text = m_listOfRankTitle[m_randkIndex];
 
         //start animating rank bar
 
@@ -1087,7 +1087,7 @@ public class GameScene : MonoBehaviour
 
 
         m_imgTrophy.color = m_listOfTrophyColor[m_randkIndex];
-        m_textRankTitle.text = string.Empty + m_listOfRankTitle[m_randkIndex];
+        m_textRankTitle.text = m_listOfRankTitle[m_randkIndex];
     }
 
     void UpdateRank()
@@ -1353,7 +1353,7 @@ public class GameScene : MonoBehaviour
 
     void UpdateBar()
     {
-        float tempScale = ((float)m_currentHits * 1.0f) / GetCurrentShopPrice();
+        float tempScale = (float)m_currentHits / GetCurrentShopPrice();
         if (tempScale >= 1.0f)
         {
             tempScale = 1.0f;
@@ -1643,7 +1643,7 @@ public class GameScene : MonoBehaviour
 
     void UnlockBirdAnim2()
     {
-        m_textPaninda.text = ("UNLOCKED SPINNER").ToUpper();
+        m_textPaninda.text = "UNLOCKED SPINNER";
         LeanTween.scale(m_textPaninda.gameObject, new Vector3(0.7f,0.7f,0.7f), 0.2f).setEase(LeanTweenType.easeInOutCubic).setLoopCount(2).setLoopPingPong();
 
         ZSingleton<ZAudioMgr>.Instance.PlaySFX(m_audioButton);
@@ -1877,7 +1877,7 @@ public class GameScene : MonoBehaviour
     public void Play()
     {
 
-        m_currentFishBall = Mathf.Min(0.20f, ((float)m_currentLevel) / 300.0f);
+        m_currentFishBall = Mathf.Min(0.20f, m_currentLevel / 300.0f);
 
         LeanTween.delayedCall(0.75f, PlayRoutine);
         m_textScore.text = string.Empty + m_currentScore + " PCS";
@@ -2261,12 +2261,12 @@ public class GameScene : MonoBehaviour
             rubberband = 5.0f;
         }
 
-        float randScore1 = Mathf.Max(5.0f - (((float)m_currentLevel) * 1.0f / 5.0f) + rubberband, 3.0f);
-        float randScore2 = Mathf.Max(7.0f - (((float)m_currentLevel) * 1.0f / 5.0f) + rubberband, 5.0f);
-        float randScore3 = Mathf.Max(10.0f - (((float)m_currentLevel) * 1.0f / 10.0f) + rubberband, 5.0f);
-        float randScore4 = Mathf.Max(20.0f - (((float)m_currentLevel) * 1.0f / 10.0f) + rubberband, 10.0f);
-        float randScore5 = Mathf.Max(30.0f - (((float)m_currentLevel) * 1.0f / 10.0f) + rubberband, 20.0f);
-        float randScore6 = Mathf.Max(40.0f - (((float)m_currentLevel) * 1.0f / 10.0f) + rubberband, 30.0f);
+        float randScore1 = Mathf.Max(5.0f - (m_currentLevel / 5.0f) + rubberband, 3.0f);
+        float randScore2 = Mathf.Max(7.0f - (m_currentLevel / 5.0f) + rubberband, 5.0f);
+        float randScore3 = Mathf.Max(10.0f - (m_currentLevel / 10.0f) + rubberband, 5.0f);
+        float randScore4 = Mathf.Max(20.0f - (m_currentLevel / 10.0f) + rubberband, 10.0f);
+        float randScore5 = Mathf.Max(30.0f - (m_currentLevel / 10.0f) + rubberband, 20.0f);
+        float randScore6 = Mathf.Max(40.0f - (m_currentLevel / 10.0f) + rubberband, 30.0f);
 
         if (m_currentLevel <= 5.0f)
         {
@@ -2488,8 +2488,8 @@ public class GameScene : MonoBehaviour
 
 
 
-        float tempScaleTerLast = Random.Range(0.5f, (float)0.8 - Mathf.Min(0.4f,m_currentFishBall/2.0f) );
-        newObject.transform.localScale = new Vector3((tempScaleTerLast), (tempScaleTerLast), (tempScaleTerLast));
+        float tempScaleTerLast = Random.Range(0.5f, 0.8f - Mathf.Min(0.4f,m_currentFishBall/2.0f) );
+        newObject.transform.localScale = new Vector3(tempScaleTerLast, tempScaleTerLast, tempScaleTerLast);
 
         m_currentBird = 0;
         int i = 0;
