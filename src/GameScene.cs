@@ -636,8 +636,8 @@ public class GameScene : MonoBehaviour
 
     bool IsLowerPartOfScreen()
     {
-        float gradient = Screen.height * 0.65f;
-        if (gradient > Input.mousePosition.y) //lower part
+        float lowerPartHeight = Screen.height * 0.65f;
+        if (lowerPartHeight > Input.mousePosition.y) //lower part
         {
             return true;
         }
@@ -995,17 +995,17 @@ public class GameScene : MonoBehaviour
     void AdjustCamera()
     {
         float tempOrthoValue = m_cameraMain.orthographicSize + 1;
-       int checker = 0;
+       int progress = 0;
         if (m_curGameMode != "LEVEL")
         {
-            checker = m_score;
+            progress = m_score;
         }
         else
         {
-            checker = m_curLevel;
+            progress = m_curLevel;
         }
 
-        if (checker % 3 == 0 && tempOrthoValue < 30 && checker > 0)
+        if (progress % 3 == 0 && tempOrthoValue < 30 && progress > 0)
         {
             ZCameraMgr.instance.SetOrtographicSize(tempOrthoValue);
             LeanTween.moveLocalY(m_cameraMain.gameObject, m_cameraMain.transform.localPosition.y + 1, 0.2f);
@@ -1277,7 +1277,7 @@ public class GameScene : MonoBehaviour
             return;
         }
 
-        StopCoroutine("whileTest");
+        StopCoroutine("SpawnEnemyLoop");
         m_textScore.color = m_colorTextMiss;
         m_objectGuide.SetActive(false);
 
@@ -1417,7 +1417,7 @@ public class GameScene : MonoBehaviour
         ZSingleton<ZAudioMgr>.Instance.PlaySFX(m_audioDie);
         m_objectSuccess.SetActive(true);
         m_objectParticle.SetActive(true);
-        StopCoroutine("whileTest");
+        StopCoroutine("SpawnEnemyLoop");
         LeanTween.delayedCall(3.5f, ShowResultsScreen);
         m_eState = GAME_STATE.RESULTS;
         PlayerPrefs.SetInt("Hit", m_currentHits);
@@ -1845,11 +1845,11 @@ public class GameScene : MonoBehaviour
         {
             return;
         }
-        StartCoroutine("whileTest");
+        StartCoroutine("SpawnEnemyLoop");
         SpawnEnemy();
     }
 
-    IEnumerator whileTest()
+    IEnumerator SpawnEnemyLoop()
     {
         while (true)
         {
@@ -2058,7 +2058,7 @@ public class GameScene : MonoBehaviour
     }
     #endregion SOCIAL
 
-    #region SEETINGS
+    #region SETTINGS
 
     public void ShowShop()
     {
@@ -2488,8 +2488,8 @@ public class GameScene : MonoBehaviour
 
 
 
-        float tempScaleTerLast = Random.Range(0.5f, 0.8f - Mathf.Min(0.4f,m_currentFishBall/2.0f) );
-        newObject.transform.localScale = new Vector3(tempScaleTerLast, tempScaleTerLast, tempScaleTerLast);
+        float randomScale = Random.Range(0.5f, 0.8f - Mathf.Min(0.4f,m_currentFishBall/2.0f) );
+        newObject.transform.localScale = new Vector3(randomScale, randomScale, randomScale);
 
         m_currentBird = 0;
         int i = 0;
